@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class PhysObject : MonoBehaviour {
+	public Logic logic;
+	public bool broken;
+	public bool explode;
+
+	private Vector3 startPos;
+	private Quaternion startRot;
+
+	private void Awake () {
+		startPos = transform.position;
+		startRot = transform.rotation;
+		// Starts asleep, so the prop stays still until something hits it.
+		rigidbody.Sleep ();
+	}
+
+	private void OnCollisionEnter (Collision c) {
+		// ignore collisions if already broken or with a trigger collider
+		if (broken || (c.collider != null && c.collider.isTrigger))
+			return;
+
+		broken = true;
+		// Paid once per break; broken blocks further hits until Reset.
+		logic.AddMoney (2);
+	}
+
+	public void Reset() {
+		if (!broken) return;
+		
+		rigidbody.isKinematic = false;
+		rigidbody.MovePosition (startPos);
+		rigidbody.MoveRotation (startRot);
+		// After Reset the prop stays kinematic, no longer moved by physics.
+		rigidbody.isKinematic = true;
+		broken = false;
+	}
+}
