@@ -124,7 +124,7 @@ public class Logic : MonoBehaviour {
     void HandleSpawner() {
         // Traffic and people are handled only in "traffic" mode, while props are handled in every
         // mode.
-        if (string.CompareOrdinal(PlayerPrefs.GetString("mode"), "traffic") == 0) {
+        if (string.CompareOrdinal(PlayerPrefs.GetString("mode", "traffic"), "traffic") == 0) {
             for (int i = 0; i < trafficSpawner.Length; i++) {
                 //check if any spawner is to close or to far away
                 float sqrDist = (playerTf.position - trafficSpawner[i].transform.position).sqrMagnitude;

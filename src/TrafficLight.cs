@@ -16,9 +16,9 @@ public class TrafficLight : MonoBehaviour {
 	
 	public enum LightPhases {
 		Red,
-	  	Yellow,
-	  	Green,
 	  	RedYellow,
+	  	Green,
+	  	Yellow,
 	  	Count
   	}
 	
@@ -60,9 +60,9 @@ public class TrafficLight : MonoBehaviour {
 	  } else 
 	  if (!obj.broken) {
 	  // Each phase lasts times[phase] seconds, so times needs an entry for all four phases; order
-	  // is Red, Yellow, Green, RedYellow, then back to Red.
+	  // is Red, RedYellow, Green, Yellow, then back to Red.
 	  if (timeLeft > times[(int)currentPhase]){
-	    if (currentPhase >= LightPhases.RedYellow){
+	    if (currentPhase >= LightPhases.Yellow){
 	      currentPhase = LightPhases.Red;
 	    } else {
 	      currentPhase += 1;
