@@ -89,7 +89,7 @@ namespace UnityEngine {
     }
 
     public static class Screen {
-        public static int width = 1280, height = 720;
+        public static int height = 720;
     }
 
     public static class PlayerPrefs {
