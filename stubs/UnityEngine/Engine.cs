@@ -29,7 +29,8 @@ namespace UnityEngine {
             levels[loadedLevel].Value();
             building = false;
             foreach (GameObject go in GameObject.all.ToArray())
-                go.Wake();
+                if (go.transform.parent == null)
+                    go.Wake();
         }
     }
 
