@@ -40,8 +40,14 @@ public class Customization : MonoBehaviour {
             vehCol.g *= sel.colorPicker.toneValue;
             vehCol.b *= sel.colorPicker.toneValue;
 
+            // The stored paint gets its own tone, so an unchanged pick compares equal.
+            Color paidCol = oldColor;
+            paidCol.r *= oldTone;
+            paidCol.g *= oldTone;
+            paidCol.b *= oldTone;
+
             //check if new color is  diffrent to old color
-            if (oldColor != vehCol) {
+            if (paidCol != vehCol) {
                 //true
                 buyElems.gameObject.SetActive(true); //show costs
                 //check if player has enough money to buy

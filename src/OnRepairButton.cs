@@ -12,6 +12,8 @@ public class OnRepairButton : MonoBehaviour {
 
 	void OnPress(bool pressed)
 	{
+		if (!pressed)
+			return;
 		carDamage.DoBounce();
 	}
 }

@@ -28,11 +28,11 @@ public class PhysObject : MonoBehaviour {
 	public void Reset() {
 		if (!broken) return;
 		
-		rigidbody.isKinematic = false;
+		// Kinematic only while it is moved back, so physics moves it again afterwards.
+		rigidbody.isKinematic = true;
 		rigidbody.MovePosition (startPos);
 		rigidbody.MoveRotation (startRot);
-		// After Reset the prop stays kinematic, no longer moved by physics.
-		rigidbody.isKinematic = true;
+		rigidbody.isKinematic = false;
 		broken = false;
 	}
 }

@@ -94,7 +94,7 @@ public class GameTests {
     [Fact]
     public void PaintShopSellsOnlyWithEnoughMoney () {
         PlayerPrefs.SetInt("money", 100);
-        Play("Customization Show", "Picker RandomColor", "wait 0.1");
+        Play("Customization Show", "Picker RandomColor", "slide Tone 0.5", "wait 0.1");
         Assert.Equal("$ 150 left", Get<UILabel>("Cost").text);
         Assert.Equal(0.4f, Get<UISlider>("CostBar").sliderValue);
 
