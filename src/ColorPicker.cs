@@ -20,7 +20,6 @@ public class ColorPicker : MonoBehaviour
 	
 	void Handle ()
 	{
-		Color c = Color.white;
 		Vector3 centerScreenPos = UICamera.currentCamera.WorldToScreenPoint(transform.position);
 		Vector2 pos = UICamera.lastTouchPosition - new Vector2(centerScreenPos.x, centerScreenPos.y);	
 		int activeHeight = GetComponentInParent<UIRoot>().activeHeight;

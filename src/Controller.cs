@@ -60,10 +60,8 @@ public class Controller : MonoBehaviour {
         carControl.readUserInput = false;
         carControl.gearInput = 1;
 
-        Rigidbody rb = Shared.instance.playerCar.rigidbody;
-        Vector3 zero = Vector3.zero;
-        Shared.instance.playerCar.rigidbody.angularVelocity = zero;
-        rb.velocity = zero;
+        carRb.angularVelocity = Vector3.zero;
+        carRb.velocity = Vector3.zero;
 
         carControl.motorInput = 0;
 

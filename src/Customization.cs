@@ -57,9 +57,9 @@ public class Customization : MonoBehaviour {
                     // With 100 money and a cost of 250, this shows "$ 150 left" and the bar sits
                     // at 0.4.
                     lblCost.text = "$ " + (paintCost - PlayerPrefs.GetInt("money")).ToString() + " left";
-                    // The float casts are needed because integer division would give 0 for any
+                    // The float cast is needed because integer division would give 0 for any
                     // shortfall.
-                    pbBuy.sliderValue = (float)PlayerPrefs.GetInt("money") / (float)paintCost; ;
+                    pbBuy.sliderValue = (float)PlayerPrefs.GetInt("money") / paintCost;
                     btnBuy.gameObject.SetActive(false);
                 } else {
                     //player has enough money, show buy-button (and hide progess-bar)
@@ -84,10 +84,9 @@ public class Customization : MonoBehaviour {
         int newMoney = PlayerPrefs.GetInt("money") - paintCost;
 
         //save oldcolor - for possibly revert it
-        Color newC = sel.colorPicker.currentColor;
         // The new baseline is stored before Hide runs, because Hide writes oldColor back to the
         // picker. Swapping the order would revert the purchase.
-        oldColor = newC;
+        oldColor = sel.colorPicker.currentColor;
         oldTone = sel.colorPicker.toneValue;
 
         //save money

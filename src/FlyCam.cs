@@ -18,17 +18,9 @@ public class FlyCam : MonoBehaviour
 			
 			// The target in this camera's local space; its length is the distance used for
 			// arrival.
-			Vector3 cureMag = gameObject.transform.InverseTransformPoint(new Vector3(
-				WaypointCam.waypoints[currentWaypoint].position.x,
-				WaypointCam.waypoints[currentWaypoint].position.y, 
-				WaypointCam.waypoints[currentWaypoint].position.z
-				));
+			Vector3 cureMag = transform.InverseTransformPoint(WaypointCam.waypoints[currentWaypoint].position);
 			
-			Vector3 direction = new Vector3(
-				WaypointCam.waypoints[currentWaypoint].position.x,
-				WaypointCam.waypoints[currentWaypoint].position.y, 
-				WaypointCam.waypoints[currentWaypoint].position.z
-				);
+			Vector3 direction = WaypointCam.waypoints[currentWaypoint].position;
 			
 			Quaternion newRot = Quaternion.LookRotation(direction - transform.position);
 			

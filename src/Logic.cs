@@ -78,7 +78,7 @@ public class Logic : MonoBehaviour {
     void LateUpdate() {
         if (statusColor.a > 0) {
             // Alpha falls by 1 per second, so a reward stays visible for about one second.
-            statusColor.a -= Time.deltaTime * 1;
+            statusColor.a -= Time.deltaTime;
             lblStatus.color = statusColor;
         }
         if (playerTf == null)
@@ -124,7 +124,7 @@ public class Logic : MonoBehaviour {
     void HandleSpawner() {
         // Traffic and people are handled only in "traffic" mode, while props are handled in every
         // mode.
-        if (string.CompareOrdinal(PlayerPrefs.GetString("mode", "traffic"), "traffic") == 0) {
+        if (PlayerPrefs.GetString("mode", "traffic") == "traffic") {
             for (int i = 0; i < trafficSpawner.Length; i++) {
                 //check if any spawner is to close or to far away
                 float sqrDist = (playerTf.position - trafficSpawner[i].transform.position).sqrMagnitude;

@@ -6,9 +6,8 @@ public class OnButtonQuit : MonoBehaviour {
 	{
 		if(Shared.instance.playerCar != null){
 			Rigidbody playerCarRigidbody = Shared.instance.playerCar.rigidbody;
-			Vector3 vel = Vector3.zero;
-			Shared.instance.playerCar.rigidbody.angularVelocity = vel;//loose all velocity
-			playerCarRigidbody.velocity = vel;//loose all velocity
+			playerCarRigidbody.angularVelocity = Vector3.zero;//loose all velocity
+			playerCarRigidbody.velocity = Vector3.zero;//loose all velocity
 			Shared.instance.playerCar.gameObject.SetActive(false);
 			Destroy(Shared.instance.playerCar.gameObject);
 		}

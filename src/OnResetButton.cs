@@ -12,9 +12,8 @@ public class OnResetButton : MonoBehaviour {
 		Shared.instance.playerCar.transform.rotation = Quaternion.identity;
 
 		Rigidbody rb = Shared.instance.playerCar.rigidbody;
-		Vector3 zero = Vector3.zero;
-		Shared.instance.playerCar.rigidbody.angularVelocity = zero;
-		rb.velocity = zero;
+		rb.angularVelocity = Vector3.zero;
+		rb.velocity = Vector3.zero;
 		// Scaling by mass gives the same speed change for any car; each axis gets 10 to 49.
 		Shared.instance.playerCar.rigidbody.AddForce (new Vector3 (Random.Range(10,50) * Shared.instance.playerCar.rigidbody.mass, 0, Random.Range (10, 50) * Shared.instance.playerCar.rigidbody.mass));
 	}
