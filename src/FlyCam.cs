@@ -18,11 +18,11 @@ public class FlyCam : MonoBehaviour
 			
 			// The target in this camera's local space; its length is the distance used for
 			// arrival.
-			Vector3 cureMag = transform.InverseTransformPoint(WaypointCam.waypoints[currentWaypoint].position);
+			Vector3 localTarget = transform.InverseTransformPoint(WaypointCam.waypoints[currentWaypoint].position);
 			
-			Vector3 direction = WaypointCam.waypoints[currentWaypoint].position;
+			Vector3 target = WaypointCam.waypoints[currentWaypoint].position;
 			
-			Quaternion newRot = Quaternion.LookRotation(direction - transform.position);
+			Quaternion newRot = Quaternion.LookRotation(target - transform.position);
 			
 			// The camera turns only partly each frame while always moving along its own forward,
 			// so it arcs toward the target.
@@ -33,7 +33,7 @@ public class FlyCam : MonoBehaviour
 			
 			// Counts as arrived within magnitudeMax units, then wraps to index 0 after the last
 			// waypoint.
-			if (cureMag.magnitude<magnitudeMax){
+			if (localTarget.magnitude<magnitudeMax){
 				currentWaypoint++;
 				if (currentWaypoint >= WaypointCam.waypoints.Length)
 				{currentWaypoint=0;}

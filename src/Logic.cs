@@ -68,8 +68,8 @@ public class Logic : MonoBehaviour {
     /// <param name="value">The value.</param>
     public void AddMoney(int value) {
         // Only the status label changes here, and HandleMoney refreshes lblMoney within a second.
-        int oldMoney = PlayerPrefs.GetInt("money") + value;
-        PlayerPrefs.SetInt("money", oldMoney);
+        int newMoney = PlayerPrefs.GetInt("money") + value;
+        PlayerPrefs.SetInt("money", newMoney);
         lblStatus.text = "+ $ " + value.ToString();
         statusColor.a = 1;
         lblStatus.color = statusColor;

@@ -19,13 +19,13 @@ public class TrafficPool : MonoBehaviour {
 		vehiclesTransf = new Transform[objs.Length][];
 	    trafficVehicle = new TrafficVehicle[objs.Length][];
 		// Fixed start position for the pooled copies before their first spawn.
-		Vector3 rand = new Vector3(0.0f, -100, 100);
+		Vector3 defPos = new Vector3(0.0f, -100, 100);
 	    for (int i = 0; i < objs.Length; i++) {
 	    	vehicles[i] = new GameObject[maxPerSort];
 	    	vehiclesTransf[i] = new Transform[maxPerSort];
 		    trafficVehicle[i] = new TrafficVehicle[maxPerSort];
 		    for (int j = 0; j<maxPerSort; j++) {
-		      vehicles[i][j] = (GameObject) Instantiate  (objs[i], rand, Quaternion.identity);
+		      vehicles[i][j] = (GameObject) Instantiate  (objs[i], defPos, Quaternion.identity);
 		      trafficVehicle[i][j] = vehicles[i][j].GetComponent<TrafficVehicle>();
 		      vehiclesTransf[i][j] = trafficVehicle[i][j].transform;
 		      vehicles[i][j].gameObject.SetActive (true);

@@ -19,10 +19,10 @@ public class TrafficSpawner : MonoBehaviour {
 	private void Update () {
 	  if (timeLeft > nextSpawn){
 	    timeLeft = 0;
-	    Collider[] pipes = Physics.OverlapSphere (transform.position, radius);
+	    Collider[] hitColliders = Physics.OverlapSphere (transform.position, radius);
 	    // Exactly one overlapping collider counts as a clear spot; more means something is in the
 	    // way.
-	    if (pipes.Length == 1) {
+	    if (hitColliders.Length == 1) {
 	      pool.SpawnVehicle (transform.position, transform.rotation);
 	    }
 	    ResetSpawn ();

@@ -6,10 +6,10 @@ public class TrafficStopSignalizer : MonoBehaviour {
   private float radius = 2.5f;
 
   void FixedUpdate () {
-    Collider [] pipes = Physics.OverlapSphere (transform.position, radius);
+    Collider [] hitColliders = Physics.OverlapSphere (transform.position, radius);
     // Checked every physics step: exactly one collider releases all linked actions, any more holds
     // them stopped.
-    if (pipes.Length == 1) {
+    if (hitColliders.Length == 1) {
       for (int i = 0; i < actions.Length; i++) {
         actions [i].Stop = false;
       }
